@@ -156,7 +156,7 @@ namespace Comunica
         {
             try
             {
-                if (File.Exists(Configuracoes.PegaCaminhoApp() + "SLComunica.sqlite") == false)
+                if (File.Exists(Configuracoes.PegaCaminhoApp() + "LorvaRen.sqlite") == false)
                 {
                     MessageBox.Show("O arquivo de banco de dados não foi encontrado. A aplicação não pode ser iniciada!", "Atenção", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return false;

@@ -356,7 +356,7 @@ namespace ComunicaCoreSQLite
         /// </summary>
         static private String GetInifilePath()
         {
-            return Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase).Replace("file:\\", "");
+            return Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath);
         }
     }
 }
