@@ -50,5 +50,18 @@ namespace ComunicaCoreSQLite.Services
 
             return servico;
         }
+
+        /// <summary>
+        /// Authenticates the login and returns the session token; a refusal raises an exception
+        /// carrying the service's message.
+        /// </summary>
+        public static string Autentica(Dominio.LoginInfo login)
+        {
+            string token = "";
+            string erro = "";
+            if (!GetInstance().Autenticacao(login.Chave, login.Senha, char.Parse(login.TipoInstalacao), ref token, ref erro))
+                throw new System.Exception("Não foi possivel efetuar autenticação : " + Util.SuporteXML.trataErro(erro));
+            return token;
+        }
     }
 }
