@@ -29,9 +29,15 @@ namespace Comunica.Tests
             string exe = Path.Combine(Instalacao.Raiz, "bin", "ServicoComunicaArquivo.exe");
             _processo = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + porta) { RedirectStandardOutput = true, UseShellExecute = false });
             _processo.StandardOutput.ReadLine();
-            AppDomain.CurrentDomain.ProcessExit += (s, e) => { try { _processo.Kill(); } catch { } };
+            AppDomain.CurrentDomain.ProcessExit += Encerra;
+            AppDomain.CurrentDomain.DomainUnload += Encerra;
 
             ComunicaCoreSQLite.Properties.Settings.Default["ComunicaCore_resultados_SolicitacaoExames"] = "http://127.0.0.1:" + porta + "/ServicoComunicaArquivo.asmx";
+        }
+
+        private static void Encerra(object sender, EventArgs e)
+        {
+            try { _processo.Kill(); } catch { }
         }
     }
 }

@@ -790,6 +790,8 @@ namespace Comunica
 
         private void HabilitaOpcoes(bool p)
         {
+            menuSolicitante.Enabled = p;
+            toolBarButton8.Enabled = p;
         }
 
         private void menuConfiguraDiretorio_Click(object sender, EventArgs e)
@@ -941,7 +943,8 @@ namespace Comunica
 
         private void menuItem8_Click(object sender, EventArgs e)
         {
-
+            frmOrdemExecucao frmordem = new frmOrdemExecucao();
+            frmordem.ShowDialog();
         }
 
         protected override void Dispose(bool disposing)
