@@ -119,10 +119,13 @@ namespace ComunicaCoreSQLite.Services
                     continue;
                 }
 
+                int recebidos = Recebidos;
                 foreach (ArqcomDTO arquivo in JsonConvert.DeserializeObject<List<ArqcomDTO>>(lista))
                     RecebeArquivo(dest, arquivo);
 
-                new CarregaArquivos("R", _login, dest, _listview, _lblnumarq, _automatico).Execute();
+                // The list shows the receive folder of the last partner that sent something.
+                if (Recebidos > recebidos)
+                    new CarregaArquivos("R", _login, dest, _listview, _lblnumarq, _automatico).Execute();
             }
         }
 
