@@ -311,10 +311,6 @@ namespace ComunicaCoreSQLite.DAO
                         // The display text joins key and method. For example, chavedest "ABC" and
                         // nm_metodo "FTP" give "ABC (FTP)".
                         iObj.Chaveselecao = dr["chavedest"].ToString().Trim() + " (" + dr["nm_metodo"].ToString().Trim() + ")";
-                        iObj.NmMetodo = Converte.ConverterParaString(dr["nm_metodo"]).Trim();
-                        iObj.IdMetodo = Converte.ConverterParaInteiro(dr["id_metodo"]);
-                        iObj.IdExisteCfgControle = Converte.ConverterParaBoolean(dr["id_existe_cfg_controle"]);
-                        iObj.IdEnviaArquivo = Converte.ConverterParaBoolean(dr["id_envia_arquivo"]);
                         iObj.IdMetodo = Converte.ConverterParaInteiro(dr["id_metodo"]);
                         iObj.IdExisteCfgControle = Converte.ConverterParaBoolean(dr["id_existe_cfg_controle"]);
                         iObj.IdEnviaArquivo = Converte.ConverterParaBoolean(dr["id_envia_arquivo"]);
