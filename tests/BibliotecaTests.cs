@@ -1,7 +1,10 @@
 using System;
+using System.Data;
+using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using ComunicaCoreSQLite;
 using ComunicaCoreSQLite.DAO;
 using ComunicaCoreSQLite.Dominio;
@@ -129,6 +132,9 @@ namespace Comunica.Tests
             Assert.Equal(3, lv.Items.Count);
             var erros = Log.ObterListaDeLogs(c.Id, "ERRO", DateTime.Today, DateTime.Today.AddDays(1)).Select(l => Path.GetFileName(l.Arquivo) + ":" + l.Erro).OrderBy(s => s);
             Assert.Equal(new[] { "metodo.csv:Extensão do arquivo inválida para o método !", "ruim.pdf:Extensão do arquivo inválida !" }, erros);
+
+            var semPasta = NovoDestinatario(c, "USUARIO2", "A", envio: Path.Combine(pasta, "nao-existe"));
+            Assert.NotEqual(0, Lista("E", c, semPasta).Items.Add("").Bounds.Width);  // the list is out of BeginUpdate
         }
 
         [Fact]
@@ -146,11 +152,12 @@ namespace Comunica.Tests
 
             string pasta36 = NovaPasta();
             File.WriteAllText(Path.Combine(pasta36, "pedido.xml"), "<inserera a=\"1\"><infose x=\"1\"/><raexame n=\"1\"/><raexame n=\"2\"/></inserera>");
+            File.Copy(Path.Combine(pasta36, "pedido.xml"), Path.Combine(pasta36, "pedido.b.xml"));
             var d36 = NovoDestinatario(c, "USUARIO2", "A", metodo: 36, envio: pasta36);
 
             Lista("E", c, d36);
 
-            Assert.Equal(new[] { "pedido_1.xml", "pedido_2.xml" }, Directory.GetFiles(pasta36).Select(Path.GetFileName).OrderBy(s => s));
+            Assert.Equal(new[] { "pedido.b_1.xml", "pedido.b_2.xml", "pedido_1.xml", "pedido_2.xml" }, Directory.GetFiles(pasta36).Select(Path.GetFileName).OrderBy(s => s, StringComparer.Ordinal));
             string parte = File.ReadAllText(Path.Combine(pasta36, "pedido_2.xml"));
             Assert.Contains("infose", parte);
             Assert.Contains("n=\"2\"", parte);
@@ -178,6 +185,28 @@ namespace Comunica.Tests
         {
             Assert.Equal("2 : Senha inválida", SuporteXML.trataErro("<erro><codigo>2</codigo><mensagem>Senha inválida</mensagem></erro>"));
             Assert.StartsWith("Função trataErro : ", SuporteXML.trataErro("texto solto"));
+            Assert.Equal("ab", XElement.Parse("<t>" + SuporteXML.FormataTextoXML("a]]>b") + "</t>").Value);
+        }
+
+        [Fact]
+        public void LeiturasFechamAConexao()
+        {
+            var c = NovoLogin("CLIENTE1", "abc123", "C");
+            var abertas = new System.Collections.Generic.HashSet<object>();
+            SQLiteConnectionEventHandler conta = (s, e) =>
+            {
+                if (e.EventType == SQLiteConnectionEventType.Opened) abertas.Add(s);
+                if (e.EventType == SQLiteConnectionEventType.Closed) abertas.Remove(s);
+            };
+            SQLiteConnection.Changed += conta;
+            try
+            {
+                Login.GetLoginPeloID(c.Id);
+                SQLiteHelper.ExecuteDataSet(SQLiteHelper.CONN_STRING, CommandType.Text, "SELECT * FROM login");
+                SQLiteHelper.ExecuteReaderOutPut(SQLiteHelper.CONN_STRING, CommandType.Text, "SELECT * FROM login").Close();
+            }
+            finally { SQLiteConnection.Changed -= conta; }
+            Assert.Empty(abertas);
         }
     }
 }

@@ -152,6 +152,9 @@ namespace Comunica.Tests
             Assert.Empty(Mensagens(() => fp.FillList()));
             Assert.Equal("Nenhum arquivo recebido", fp.lblNumDocs.Text);
             Assert.Empty(fp.LVArquivos.Items);
+            Directory.Delete(receb);
+            Assert.StartsWith("FillList=", Assert.Single(Mensagens(() => fp.FillList())));
+            Assert.NotEqual(0, fp.LVArquivos.Items.Add("").Bounds.Width);  // the list is out of BeginUpdate
         }
 
         [Fact]

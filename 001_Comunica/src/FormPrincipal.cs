@@ -226,6 +226,7 @@ namespace Comunica
             }
             catch (Exception Ex)
             {
+                TVDestinatarios.EndUpdate();
                 MessageBox.Show("FillTree=" + Ex.Message, "Erro");
             }
         }
@@ -389,6 +390,7 @@ namespace Comunica
             }
             catch (Exception e)
             {
+                LVArquivos.EndUpdate();
                 MessageBox.Show("FillList=" + e.TargetSite + " : " + e.Message);
             }
         }

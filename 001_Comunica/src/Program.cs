@@ -178,9 +178,8 @@ namespace Comunica
         internal static bool ExisteTarefa()
         {
             String osVersion = System.Environment.OSVersion.ToString();
-            // IndexOf greater than zero means the text appears after the first character. On that
-            // platform no scheduler lookup is tried.
-            if (osVersion.IndexOf("Microsoft Windows NT 4.0") > 0)
+            // On that platform no scheduler lookup is tried.
+            if (osVersion.IndexOf("Microsoft Windows NT 4.0") > -1)
                 return false;
             TaskScheduler.ScheduledTasks taskScheduler = new ScheduledTasks();
             Boolean tarefaTemComunica = false;

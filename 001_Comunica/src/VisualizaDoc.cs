@@ -85,15 +85,17 @@ namespace Comunica
 
                 // Code page 28591 is ISO-8859-1. The HTML is written in that encoding, so the
                 // stylesheet's declared charset must agree with it.
-                StreamWriter fs = new StreamWriter(nomeArqHtml, false, Encoding.GetEncoding(28591));
+                using (StreamWriter fs = new StreamWriter(nomeArqHtml, false, Encoding.GetEncoding(28591)))
+                using (xreader)
+                {
+                    System.Xml.Xsl.XslCompiledTransform xmlTransformer = new System.Xml.Xsl.XslCompiledTransform();
 
-                System.Xml.Xsl.XslCompiledTransform xmlTransformer = new System.Xml.Xsl.XslCompiledTransform();
+                    xmlTransformer.Load(arqXSLT);
+                    xmlTransformer.Transform(doc, null, fs);
 
-                xmlTransformer.Load(arqXSLT);
-                xmlTransformer.Transform(doc, null, fs);
-
-                fs.Close();
-                xreader.Close();
+                    fs.Close();
+                    xreader.Close();
+                }
 
                 // The browser is started by name, so Iexplore.exe must be reachable through the
                 // system's application path lookup.
@@ -172,15 +174,17 @@ namespace Comunica
             string nomeArqHtml = System.IO.Path.GetTempFileName();
             nomeArqHtml = nomeArqHtml.Replace(".tmp", ".htm");
 
-            StreamWriter fs = new StreamWriter(nomeArqHtml, false, Encoding.GetEncoding(28591));
+            using (StreamWriter fs = new StreamWriter(nomeArqHtml, false, Encoding.GetEncoding(28591)))
+            using (xreader)
+            {
+                System.Xml.Xsl.XslCompiledTransform xmlTransformer = new System.Xml.Xsl.XslCompiledTransform();
 
-            System.Xml.Xsl.XslCompiledTransform xmlTransformer = new System.Xml.Xsl.XslCompiledTransform();
+                xmlTransformer.Load(nomeArqXSLT);
+                xmlTransformer.Transform(doc, null, fs);
 
-            xmlTransformer.Load(nomeArqXSLT);
-            xmlTransformer.Transform(doc, null, fs);
-
-            fs.Close();
-            xreader.Close();
+                fs.Close();
+                xreader.Close();
+            }
 
             // The intermediate XML is deleted after the transform, but the HTML stays so the
             // browser can open it.

@@ -147,8 +147,8 @@ namespace ComunicaCoreSQLite
 
         /// <summary>
         /// The connection cannot be disposed here because the returned reader still reads through
-        /// it; it is closed only when a failure occurs before the reader is handed out, and
-        /// otherwise stays open until the caller releases it.
+        /// it; it is closed here when a failure occurs before the reader is handed out, and
+        /// otherwise when the caller closes the reader.
         /// </summary>
         public static NomeDataReaderClasseSQLite ExecuteReader(string connString, CommandType cmdType, string cmdText,
                                                     params NomeParameterClasseSQLite[] cmdParms)
@@ -161,7 +161,7 @@ namespace ComunicaCoreSQLite
             try
             {
                 PrepareCommand(cmd, conn, null, cmdType, cmdText, cmdParms);
-                NomeDataReaderClasseSQLite rdr = cmd.ExecuteReader();
+                NomeDataReaderClasseSQLite rdr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
                 cmd.Parameters.Clear();
                 return rdr;
             }
@@ -186,7 +186,7 @@ namespace ComunicaCoreSQLite
             try
             {
                 PrepareCommand(cmd, conn, null, cmdType, cmdText, cmdParms);
-                NomeDataReaderClasseSQLite rdr = cmd.ExecuteReader();
+                NomeDataReaderClasseSQLite rdr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
                 return rdr;
             }
             catch
@@ -274,7 +274,7 @@ namespace ComunicaCoreSQLite
         #region ExecuteDataSet
         /// <summary>
         /// The whole result is read into memory by converteDataReaderToDataSet, which closes the
-        /// reader.
+        /// reader and with it the connection.
         /// </summary>
         public static DataSet ExecuteDataSet(string connString, CommandType cmdType, string cmdText,
                                                     params NomeParameterClasseSQLite[] cmdParms)
@@ -287,7 +287,7 @@ namespace ComunicaCoreSQLite
             try
             {
                 PrepareCommand(cmd, conn, null, cmdType, cmdText, cmdParms);
-                NomeDataReaderClasseSQLite rdr = cmd.ExecuteReader();
+                NomeDataReaderClasseSQLite rdr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
                 cmd.Parameters.Clear();
                 return converteDataReaderToDataSet(rdr);
 

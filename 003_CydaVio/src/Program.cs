@@ -67,12 +67,14 @@ namespace CydaVio
         private static void ExecuteExternalProgram(string filename)
         {
             System.Diagnostics.Process process;
-            process = System.Diagnostics.Process.Start(filename);
-            // Blocks the caller until the started program exits, so the window or shutdown waits
-            // for it.
-            do
+            using (process = System.Diagnostics.Process.Start(filename))
             {
-            } while (!process.HasExited);
+                // Blocks the caller until the started program exits, so the window or shutdown waits
+                // for it.
+                do
+                {
+                } while (!process.HasExited);
+            }
         }
 
     }

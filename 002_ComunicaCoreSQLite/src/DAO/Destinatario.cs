@@ -360,7 +360,7 @@ namespace ComunicaCoreSQLite.DAO
                         iObj.IdMetodo = Converte.ConverterParaInteiro(dr["id_metodo"]);
                         iObj.NmMetodo = Converte.ConverterParaString(dr["nm_metodo"]).Trim();
                         iObj.CdMetodoExtensao = Converte.ConverterParaString(dr["cd_metodo_extensao"]).Trim();
-                        iObj.CdMetodoExtensao = Converte.ConverterParaString(dr["cd_metodo_extensao"]).Trim();
+                        iObj.IdExisteCfgControle = Converte.ConverterParaBoolean(dr["id_existe_cfg_controle"]);
                         iObj.IdMetodoAtivo = Converte.ConverterParaBoolean(dr["id_metodo_ativo"]);
                         iObj.IdEnviaArquivo = Converte.ConverterParaBoolean(dr["id_envia_arquivo"]);
                         listagemDestinatariol.Add(iObj);

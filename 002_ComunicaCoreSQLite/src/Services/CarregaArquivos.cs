@@ -65,6 +65,7 @@ namespace ComunicaCoreSQLite.Services
                     if (!diretorioarq.Exists)
                     {
                         Configuracoes.ExibeMensagem("O diretório de envio para o Destinatário : " + "\"" + _destinatario.ChaveDest + "\"" + " não existe.", "Erro", _automatico);
+                        _listview.EndUpdate();
                         return;                                                    
                     }
 
@@ -88,6 +89,7 @@ namespace ComunicaCoreSQLite.Services
                     if (!diretorioarq.Exists)
                     {
                         Configuracoes.ExibeMensagem("O diretório de recebimento do Destinatário : " + "\"" + _destinatario.ChaveDest + "\"" + " não existe.", "Erro", _automatico);
+                        _listview.EndUpdate();
                         return;
                     }
                 }
@@ -96,15 +98,15 @@ namespace ComunicaCoreSQLite.Services
                 foreach (FileInfo file in diretorioarq.GetFiles("*.*"))
                 {
                    
-                     // This compares the whole attribute set. It only matches a file whose sole
-                     // attribute is ReadOnly, and the same applies to SparseFile below.
-                     if (file.Attributes == FileAttributes.ReadOnly)
+                     // ReadOnly and SparseFile are tested as flags, so other attributes such as
+                     // Archive don't hide them.
+                     if ((file.Attributes & FileAttributes.ReadOnly) == FileAttributes.ReadOnly)
                     {
                         LogApp.GeraLogErro(_login, "", _destinatario.ChaveDest, file.FullName, "Arquivo é somente para leitura !", false);
                         _contarqerr += 1;
                     }
                      else                       
-                     if (file.Attributes == System.IO.FileAttributes.SparseFile)
+                     if ((file.Attributes & System.IO.FileAttributes.SparseFile) == System.IO.FileAttributes.SparseFile)
                      {
                             //espaco livre esparso
 
@@ -112,9 +114,9 @@ namespace ComunicaCoreSQLite.Services
                             _contarqerr += 1;
                      }
                      else                       
-                     if ((file.Extension == ".rar") | (file.Extension == ".exe") | (file.Extension == ".dll") | (file.Extension == ".gz") | (file.Extension == ".zip") |
-                            (file.Extension == ".xls") | (file.Extension == ".doc") | (file.Extension == ".jpg") | (file.Extension == ".gif") | (file.Extension == ".pdf") |
-                            (file.Extension == ".docx") | (file.Extension == ".xlsx") | (file.Extension == ".ppt") | (file.Extension == ".bmp"))
+                     if ((file.Extension.ToLower() == ".rar") | (file.Extension.ToLower() == ".exe") | (file.Extension.ToLower() == ".dll") | (file.Extension.ToLower() == ".gz") | (file.Extension.ToLower() == ".zip") |
+                            (file.Extension.ToLower() == ".xls") | (file.Extension.ToLower() == ".doc") | (file.Extension.ToLower() == ".jpg") | (file.Extension.ToLower() == ".gif") | (file.Extension.ToLower() == ".pdf") |
+                            (file.Extension.ToLower() == ".docx") | (file.Extension.ToLower() == ".xlsx") | (file.Extension.ToLower() == ".ppt") | (file.Extension.ToLower() == ".bmp"))
                          {
                             LogApp.GeraLogErro(_login, "", _destinatario.ChaveDest, file.FullName, "Extensão do arquivo inválida !", true);
                             _contarqerr += 1;
@@ -135,9 +137,13 @@ namespace ComunicaCoreSQLite.Services
                                 IEnumerable<XElement> infosexpedidora = xdoc.Descendants("infose");
                                 IEnumerable<XElement> raexame = xdoc.Descendants("raexame");
 
-                                // Only the text before the first dot is kept, so "a.b.xml" gives
-                                // "a".
-                                string nomearq = file.Name.Split('.')[0];
+                                // A file with a single exam, such as an earlier split's output, is
+                                // left as it is, so the next listing doesn't split it again.
+                                if (raexame.Count() == 1)
+                                    continue;
+
+                                // Only the extension is dropped, so "a.b.xml" gives "a.b".
+                                string nomearq = Path.GetFileNameWithoutExtension(file.Name);
                                 int i = 0;
                                 foreach (XElement element in raexame)
                                 {
@@ -257,8 +263,8 @@ namespace ComunicaCoreSQLite.Services
 
         /// <summary>
         /// Splits an inserera file into one file per raexame in PathDestino, then deletes the
-        /// original. For example, "lote.xml" gives lote_1.XML, lote_2.XML and so on. A file with a
-        /// single exam is rewritten as lote_1.XML.
+        /// original. For example, "lote.xml" gives lote_1.XML, lote_2.XML and so on. A file whose
+        /// exams all share one code, such as an earlier split's output, is left as it is.
         /// </summary>
         private static void DivideXmlPorTag(FileInfo fi,string PathDestino)
         {
@@ -294,6 +300,11 @@ namespace ComunicaCoreSQLite.Services
                     return;
                 }
 
+                if (doc.GetElementsByTagName("raexame").Count > 0 && doc.SelectSingleNode("//raexame[@codexame != preceding::raexame/@codexame]") == null)
+                {
+                    return;
+                }
+
                 //take the root node in the XML and loop through its child nodes 
                 //controlers is just a counter we'll use to name the new XML files 
 
@@ -323,7 +334,7 @@ namespace ComunicaCoreSQLite.Services
                         {
                             if (node1.Attributes["codexame"].Value != codexame)
                             {
-                                newXML.GetElementsByTagName("inserera")[0].RemoveChild(node1);
+                                node1.ParentNode.RemoveChild(node1);
                             }
                         }
                         //Save into a new XML file 

@@ -24,8 +24,7 @@ namespace ComunicaCoreSQLite.Services
                 _xDoc.Load(nomeCompleto);
                 
                 // Only the root element is checked here. A file whose root is neither inserers nor
-                // inserera skips both branches and still gets the date and name columns and
-                // returns true.
+                // inserera is refused.
                 if (_xDoc["inserers"] != null)
                 {
                     //Valida a estrutura do xml.
@@ -77,12 +76,15 @@ namespace ComunicaCoreSQLite.Services
                     item.SubItems.Add(_tagInsereRA.Attributes["codigose"].Value);
                     item.SubItems.Add(_tagInsereRA.Attributes["codigors"].Value);
                 }
+                else
+                {
+                    erro = "Estrutura do arquivo invalida.";
+                    return false;
+                }
 
                 var _informacoesArquivo = new FileInfo(nomeCompleto);
 
-                // This method alone writes the date in UTC. The other loaders write local time, so
-                // the same list can mix both.
-                item.SubItems.Add(_informacoesArquivo.LastWriteTime.ToUniversalTime().ToString());
+                item.SubItems.Add(_informacoesArquivo.LastWriteTime.ToString());
                 item.SubItems.Add(StringSuporte.ExtraiNomeArquivo(nomeCompleto));
 
                 return true;
@@ -98,8 +100,7 @@ namespace ComunicaCoreSQLite.Services
         }
 
         /// <summary>
-        /// The catch returns false without filling erro, so a parse or attribute error reaches the
-        /// caller as false with no message.
+        /// A parse or attribute error returns false with its message in erro.
         /// </summary>
         public static bool CarregaRecebeRSExame(string nomeCompleto, ref ListViewItem item, ref string erro)
         {
@@ -154,8 +155,9 @@ namespace ComunicaCoreSQLite.Services
 
                 return true;
             }
-            catch
+            catch (Exception ex)
             {
+                erro = ex.TargetSite + " : " + ex.Message;
                 return false;
             }
             
@@ -194,7 +196,7 @@ namespace ComunicaCoreSQLite.Services
 
                 item.SubItems.Add("SE");
                 // Every attribute is required here. A missing one throws, and the catch returns
-                // false with erro left untouched.
+                // false with its message in erro.
                 item.SubItems.Add(_tagSE.Attributes["chaveapoio"].InnerText);
                 item.SubItems.Add(_tagSE.Attributes["codigose"].InnerText);
                 item.SubItems.Add(_tagSE.Attributes["codigors"].InnerText);
@@ -204,8 +206,9 @@ namespace ComunicaCoreSQLite.Services
 
                 return true;
             }
-            catch
+            catch (Exception ex)
             {
+                erro = ex.TargetSite + " : " + ex.Message;
                 return false;
             }
         }
@@ -250,8 +253,9 @@ namespace ComunicaCoreSQLite.Services
 
                 return true;
             }
-            catch
+            catch (Exception ex)
             {
+                erro = ex.TargetSite + " : " + ex.Message;
                 return false;
             }
         }

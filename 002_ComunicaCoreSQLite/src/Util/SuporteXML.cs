@@ -192,9 +192,9 @@ namespace ComunicaCoreSQLite.Util
         public static string FormataTextoXML(string texto)
         {
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
-            // Existing CDATA markers are stripped so the wrapped text is not nested. "]]>" is
-            // removed only when the text also contains "<![CDATA[".
-            if (texto.IndexOf("<![CDATA[") > -1)
+            // Existing CDATA markers are stripped so the wrapped text is not nested, and a lone
+            // "]]>" does not end the section early.
+            if (texto.IndexOf("<![CDATA[") > -1 || texto.IndexOf("]]>") > -1)
             {
                 texto = texto.Replace("<![CDATA[", "");
                 texto = texto.Replace("]]>", "");
