@@ -178,7 +178,7 @@ namespace Comunica
         internal static bool ExisteTarefa()
         {
             String osVersion = System.Environment.OSVersion.ToString();
-            // On that platform no scheduler lookup is tried.
+            // On Windows NT 4.0 no scheduler lookup is tried.
             if (osVersion.IndexOf("Microsoft Windows NT 4.0") > -1)
                 return false;
             TaskScheduler.ScheduledTasks taskScheduler = new ScheduledTasks();
