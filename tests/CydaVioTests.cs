@@ -15,6 +15,7 @@ namespace Comunica.Tests
     {
         public CydaVioTests()
         {
+            var _ = Instalacao.Pasta;
             Instalacao.Limpa();
             Servico.Inicia();
         }
