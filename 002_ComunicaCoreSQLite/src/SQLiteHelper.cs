@@ -1,10 +1,6 @@
 using System; 
 
-using NomeClasseSQLite = System.Data.SQLite.SQLiteConnection;
-using NomeParameterClasseSQLite = System.Data.SQLite.SQLiteParameter;
-using NomeCommandClasseSQLite = System.Data.SQLite.SQLiteCommand;
-using NomeDataReaderClasseSQLite = System.Data.SQLite.SQLiteDataReader;
-using NomeDataReaderClasseTransSQLite = System.Data.SQLite.SQLiteTransaction;
+using System.Data.SQLite;
 
 using System.Data;
 using System.Collections;
@@ -32,11 +28,11 @@ namespace ComunicaCoreSQLite
         /// ExecuteNonQuery throws.
         /// </summary>
         public static int ExecuteNonQuery(string connString, CommandType cmdType, string cmdText,
-                                                params NomeParameterClasseSQLite[] cmdParms)
+                                                params SQLiteParameter[] cmdParms)
         {
-            NomeCommandClasseSQLite cmd = new NomeCommandClasseSQLite();
+            SQLiteCommand cmd = new SQLiteCommand();
 
-            using (NomeClasseSQLite conn = new NomeClasseSQLite(connString))
+            using (SQLiteConnection conn = new SQLiteConnection(connString))
             {
                 PrepareCommand(cmd, conn, null, cmdType, cmdText, cmdParms);
                 int val = cmd.ExecuteNonQuery();
@@ -53,12 +49,12 @@ namespace ComunicaCoreSQLite
         /// parameter values stay readable through the objects passed in.
         /// </summary>
         public static int ExecuteNonQueryOutPut(string connString, CommandType cmdType, string cmdText,
-                                                params NomeParameterClasseSQLite[] cmdParms)
+                                                params SQLiteParameter[] cmdParms)
         {
 
-            NomeCommandClasseSQLite cmd = new NomeCommandClasseSQLite();
+            SQLiteCommand cmd = new SQLiteCommand();
 
-            using (NomeClasseSQLite conn = new NomeClasseSQLite(connString))
+            using (SQLiteConnection conn = new SQLiteConnection(connString))
             {
                 PrepareCommand(cmd, conn, null, cmdType, cmdText, cmdParms);
                 int val = cmd.ExecuteNonQuery();
@@ -72,7 +68,7 @@ namespace ComunicaCoreSQLite
         /// Copies every row of the reader into a single untyped table and closes the reader, so the
         /// caller holds no open cursor afterwards.
         /// </summary>
-        public static DataSet converteDataReaderToDataSet(NomeDataReaderClasseSQLite reader)
+        public static DataSet converteDataReaderToDataSet(SQLiteDataReader reader)
         {
             DataSet objDataSet = new DataSet();
             DataTable objSchemaTable = reader.GetSchemaTable();
@@ -110,11 +106,11 @@ namespace ComunicaCoreSQLite
         /// Uses a caller-supplied connection but closes it before returning, so callers that run
         /// several commands on it must expect it to be reopened by PrepareCommand.
         /// </summary>
-        public static int ExecuteNonQuery(NomeClasseSQLite conn, CommandType cmdType, string cmdText,
-                                                    params NomeParameterClasseSQLite[] cmdParms)
+        public static int ExecuteNonQuery(SQLiteConnection conn, CommandType cmdType, string cmdText,
+                                                    params SQLiteParameter[] cmdParms)
         {
 
-            NomeCommandClasseSQLite cmd = new NomeCommandClasseSQLite();
+            SQLiteCommand cmd = new SQLiteCommand();
 
             PrepareCommand(cmd, conn, null, cmdType, cmdText, cmdParms);
             int val = cmd.ExecuteNonQuery();
@@ -130,11 +126,11 @@ namespace ComunicaCoreSQLite
         /// Runs inside the given transaction and leaves its connection open; commit or rollback
         /// stays with the caller.
         /// </summary>
-        public static int ExecuteNonQuery(NomeDataReaderClasseTransSQLite trans, CommandType cmdType,
-                                                    string cmdText, params NomeParameterClasseSQLite[] cmdParms)
+        public static int ExecuteNonQuery(SQLiteTransaction trans, CommandType cmdType,
+                                                    string cmdText, params SQLiteParameter[] cmdParms)
         {
 
-            NomeCommandClasseSQLite cmd = new NomeCommandClasseSQLite();
+            SQLiteCommand cmd = new SQLiteCommand();
 
             PrepareCommand(cmd, trans.Connection, trans, cmdType, cmdText, cmdParms);
             int val = cmd.ExecuteNonQuery();
@@ -150,18 +146,18 @@ namespace ComunicaCoreSQLite
         /// it; it is closed here when a failure occurs before the reader is handed out, and
         /// otherwise when the caller closes the reader.
         /// </summary>
-        public static NomeDataReaderClasseSQLite ExecuteReader(string connString, CommandType cmdType, string cmdText,
-                                                    params NomeParameterClasseSQLite[] cmdParms)
+        public static SQLiteDataReader ExecuteReader(string connString, CommandType cmdType, string cmdText,
+                                                    params SQLiteParameter[] cmdParms)
         {
 
-            NomeCommandClasseSQLite cmd = new NomeCommandClasseSQLite();
-            NomeClasseSQLite conn = new NomeClasseSQLite(connString);
+            SQLiteCommand cmd = new SQLiteCommand();
+            SQLiteConnection conn = new SQLiteConnection(connString);
 
 
             try
             {
                 PrepareCommand(cmd, conn, null, cmdType, cmdText, cmdParms);
-                NomeDataReaderClasseSQLite rdr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
+                SQLiteDataReader rdr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
                 cmd.Parameters.Clear();
                 return rdr;
             }
@@ -176,17 +172,17 @@ namespace ComunicaCoreSQLite
         /// Like ExecuteReader but keeps the parameters attached so output values can be read from
         /// them.
         /// </summary>
-        public static NomeDataReaderClasseSQLite ExecuteReaderOutPut(string connString, CommandType cmdType,
-                                                        string cmdText, params NomeParameterClasseSQLite[] cmdParms)
+        public static SQLiteDataReader ExecuteReaderOutPut(string connString, CommandType cmdType,
+                                                        string cmdText, params SQLiteParameter[] cmdParms)
         {
 
-            NomeCommandClasseSQLite cmd = new NomeCommandClasseSQLite();
-            NomeClasseSQLite conn = new NomeClasseSQLite(connString);
+            SQLiteCommand cmd = new SQLiteCommand();
+            SQLiteConnection conn = new SQLiteConnection(connString);
 
             try
             {
                 PrepareCommand(cmd, conn, null, cmdType, cmdText, cmdParms);
-                NomeDataReaderClasseSQLite rdr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
+                SQLiteDataReader rdr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
                 return rdr;
             }
             catch
@@ -201,16 +197,16 @@ namespace ComunicaCoreSQLite
         /// Reader over the transaction's connection; the connection remains owned by the
         /// transaction's caller.
         /// </summary>
-        public static NomeDataReaderClasseSQLite ExecuteReader(NomeDataReaderClasseTransSQLite trans, CommandType cmdType,
-                                                    string cmdText, params NomeParameterClasseSQLite[] cmdParms)
+        public static SQLiteDataReader ExecuteReader(SQLiteTransaction trans, CommandType cmdType,
+                                                    string cmdText, params SQLiteParameter[] cmdParms)
         {
 
-            NomeCommandClasseSQLite cmd = new NomeCommandClasseSQLite();
+            SQLiteCommand cmd = new SQLiteCommand();
 
             try
             {
                 PrepareCommand(cmd, trans.Connection, trans, cmdType, cmdText, cmdParms);
-                NomeDataReaderClasseSQLite rdr = cmd.ExecuteReader();
+                SQLiteDataReader rdr = cmd.ExecuteReader();
                 cmd.Parameters.Clear();
                 return rdr;
             }
@@ -227,12 +223,12 @@ namespace ComunicaCoreSQLite
         /// Returns the first column of the first row, or null when the query yields no rows.
         /// </summary>
         public static object ExecuteScalar(string connString, CommandType cmdType, string cmdText,
-                                                params NomeParameterClasseSQLite[] cmdParms)
+                                                params SQLiteParameter[] cmdParms)
         {
 
-            NomeCommandClasseSQLite cmd = new NomeCommandClasseSQLite();
+            SQLiteCommand cmd = new SQLiteCommand();
 
-            using (NomeClasseSQLite conn = new NomeClasseSQLite(connString))
+            using (SQLiteConnection conn = new SQLiteConnection(connString))
             {
                 PrepareCommand(cmd, conn, null, cmdType, cmdText, cmdParms);
                 object val = cmd.ExecuteScalar();
@@ -242,11 +238,11 @@ namespace ComunicaCoreSQLite
             }
         }
 
-        public static object ExecuteScalar(NomeDataReaderClasseTransSQLite trans, CommandType cmdType,
-                                                    string cmdText, params NomeParameterClasseSQLite[] cmdParms)
+        public static object ExecuteScalar(SQLiteTransaction trans, CommandType cmdType,
+                                                    string cmdText, params SQLiteParameter[] cmdParms)
         {
 
-            NomeCommandClasseSQLite cmd = new NomeCommandClasseSQLite();
+            SQLiteCommand cmd = new SQLiteCommand();
 
             PrepareCommand(cmd, trans.Connection, trans, cmdType, cmdText, cmdParms);
             object val = cmd.ExecuteScalar();
@@ -258,11 +254,11 @@ namespace ComunicaCoreSQLite
         /// Does not close the caller's connection, unlike the connection overload of
         /// ExecuteNonQuery.
         /// </summary>
-        public static object ExecuteScalar(NomeClasseSQLite conn, CommandType cmdType, string cmdText,
-                                                    params NomeParameterClasseSQLite[] cmdParms)
+        public static object ExecuteScalar(SQLiteConnection conn, CommandType cmdType, string cmdText,
+                                                    params SQLiteParameter[] cmdParms)
         {
 
-            NomeCommandClasseSQLite cmd = new NomeCommandClasseSQLite();
+            SQLiteCommand cmd = new SQLiteCommand();
 
             PrepareCommand(cmd, conn, null, cmdType, cmdText, cmdParms);
             object val = cmd.ExecuteScalar();
@@ -277,17 +273,17 @@ namespace ComunicaCoreSQLite
         /// reader and with it the connection.
         /// </summary>
         public static DataSet ExecuteDataSet(string connString, CommandType cmdType, string cmdText,
-                                                    params NomeParameterClasseSQLite[] cmdParms)
+                                                    params SQLiteParameter[] cmdParms)
         {
 
-            NomeCommandClasseSQLite cmd = new NomeCommandClasseSQLite();
-            NomeClasseSQLite conn = new NomeClasseSQLite(connString);
+            SQLiteCommand cmd = new SQLiteCommand();
+            SQLiteConnection conn = new SQLiteConnection(connString);
 
 
             try
             {
                 PrepareCommand(cmd, conn, null, cmdType, cmdText, cmdParms);
-                NomeDataReaderClasseSQLite rdr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
+                SQLiteDataReader rdr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
                 cmd.Parameters.Clear();
                 return converteDataReaderToDataSet(rdr);
 
@@ -307,7 +303,7 @@ namespace ComunicaCoreSQLite
         /// Stores the array itself, so later changes to these parameter objects also change what
         /// the cache hands out as clones.
         /// </summary>
-        public static void CacheParameters(string cacheKey, params NomeParameterClasseSQLite[] cmdParms)
+        public static void CacheParameters(string cacheKey, params SQLiteParameter[] cmdParms)
         {
             parmCache[cacheKey] = cmdParms;
         }
@@ -316,17 +312,17 @@ namespace ComunicaCoreSQLite
         /// Returns null for an unknown key; otherwise deep-copies each parameter so callers can set
         /// values without touching the cached originals.
         /// </summary>
-        public static NomeParameterClasseSQLite[] GetCachedParameters(string cacheKey)
+        public static SQLiteParameter[] GetCachedParameters(string cacheKey)
         {
-            NomeParameterClasseSQLite[] cachedParms = (NomeParameterClasseSQLite[])parmCache[cacheKey];
+            SQLiteParameter[] cachedParms = (SQLiteParameter[])parmCache[cacheKey];
 
             if (cachedParms == null)
                 return null;
 
-            NomeParameterClasseSQLite[] clonedParms = new NomeParameterClasseSQLite[cachedParms.Length];
+            SQLiteParameter[] clonedParms = new SQLiteParameter[cachedParms.Length];
 
             for (int i = 0, j = cachedParms.Length; i < j; i++)
-                clonedParms[i] = (NomeParameterClasseSQLite)((ICloneable)cachedParms[i]).Clone();
+                clonedParms[i] = (SQLiteParameter)cachedParms[i].Clone();
 
             return clonedParms;
         }
@@ -338,8 +334,8 @@ namespace ComunicaCoreSQLite
         /// Opens the connection only if it is not already open, which lets the connection and
         /// transaction overloads reuse an open connection.
         /// </summary>
-        private static void PrepareCommand(NomeCommandClasseSQLite cmd, NomeClasseSQLite conn, NomeDataReaderClasseTransSQLite trans,
-                                            CommandType cmdType, string cmdText, NomeParameterClasseSQLite[] cmdParms)
+        private static void PrepareCommand(SQLiteCommand cmd, SQLiteConnection conn, SQLiteTransaction trans,
+                                            CommandType cmdType, string cmdText, SQLiteParameter[] cmdParms)
         {
 
             if (conn.State != ConnectionState.Open)
@@ -357,7 +353,7 @@ namespace ComunicaCoreSQLite
             // A null parameter array is allowed and means no parameters.
             if (cmdParms != null)
             {
-                foreach (NomeParameterClasseSQLite parm in cmdParms)
+                foreach (SQLiteParameter parm in cmdParms)
                     cmd.Parameters.Add(parm);
             }
         }
