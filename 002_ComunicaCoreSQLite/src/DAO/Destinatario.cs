@@ -162,7 +162,7 @@ namespace ComunicaCoreSQLite.DAO
         /// </summary>
         public static List<DestinatarioInfo> ListaDestinatario(int id, bool id_ativo = true)
         {
-            List<DestinatarioInfo> listagemDestinatariol = new List<DestinatarioInfo>();
+            List<DestinatarioInfo> listagemDestinatario = new List<DestinatarioInfo>();
             DestinatarioInfo iObj = null;
             SQLiteParameter[] Parameters = {
 				new SQLiteParameter(PARM_ID, DbType.Int32),
@@ -192,12 +192,12 @@ namespace ComunicaCoreSQLite.DAO
                         iObj.CdMetodoExtensao = Converte.ConverterParaString(dr["cd_metodo_extensao"]).Trim();
                         iObj.IdMetodoAtivo = Converte.ConverterParaBoolean(dr["id_metodo_ativo"]);
                         iObj.IdEnviaArquivo = Converte.ConverterParaBoolean(dr["id_envia_arquivo"]);
-                        listagemDestinatariol.Add(iObj);
+                        listagemDestinatario.Add(iObj);
                     }
                     dr.Close();
                 }
 
-                return listagemDestinatariol;
+                return listagemDestinatario;
             }
             catch (Exception e)
             {
@@ -234,7 +234,7 @@ namespace ComunicaCoreSQLite.DAO
                 SQL = SQL.Replace("@1", "(cd_origem <> @cd_origem OR cd_origem='A')");
             }
 
-            List<DestinatarioInfo> listagemDestinatariol = new List<DestinatarioInfo>();
+            List<DestinatarioInfo> listagemDestinatario = new List<DestinatarioInfo>();
             DestinatarioInfo iObj = null;
             SQLiteParameter[] Parameters = {
 				new SQLiteParameter(PARM_ID, DbType.Int32),
@@ -267,12 +267,12 @@ namespace ComunicaCoreSQLite.DAO
                         iObj.CdMetodoExtensao = Converte.ConverterParaString(dr["cd_metodo_extensao"]).Trim();
                         iObj.IdMetodoAtivo = Converte.ConverterParaBoolean(dr["id_metodo_ativo"]);
                         iObj.IdEnviaArquivo = Converte.ConverterParaBoolean(dr["id_envia_arquivo"]);
-                        listagemDestinatariol.Add(iObj);
+                        listagemDestinatario.Add(iObj);
                     }
                     dr.Close();
                 }
 
-                return listagemDestinatariol;
+                return listagemDestinatario;
             }
             catch (Exception e)
             {
@@ -291,7 +291,7 @@ namespace ComunicaCoreSQLite.DAO
             // nonzero, so only active rows are returned without a parameter. The origin test
             // excludes the given cd_origem rather than matching it.
             string SQL = "SELECT chavedest, nm_metodo, id_metodo, id_existe_cfg_controle, id_envia_arquivo  FROM destinatario WHERE id=@id AND cd_origem <> @cd_origem AND id_metodo_ativo ORDER by chavedest";
-            List<DestinatarioInfo> listagemDestinatariol = new List<DestinatarioInfo>();
+            List<DestinatarioInfo> listagemDestinatario = new List<DestinatarioInfo>();
             DestinatarioInfo iObj = null;
             SQLiteParameter[] Parameters = {
 				new SQLiteParameter(PARM_ID, DbType.Int32),
@@ -314,12 +314,12 @@ namespace ComunicaCoreSQLite.DAO
                         iObj.IdMetodo = Converte.ConverterParaInteiro(dr["id_metodo"]);
                         iObj.IdExisteCfgControle = Converte.ConverterParaBoolean(dr["id_existe_cfg_controle"]);
                         iObj.IdEnviaArquivo = Converte.ConverterParaBoolean(dr["id_envia_arquivo"]);
-                        listagemDestinatariol.Add(iObj);
+                        listagemDestinatario.Add(iObj);
                     }
                     dr.Close();
                 }
 
-                return listagemDestinatariol;
+                return listagemDestinatario;
             }
             catch (Exception e)
             {
@@ -335,7 +335,7 @@ namespace ComunicaCoreSQLite.DAO
         /// </summary>
         public static List<DestinatarioInfo> ListaDestinatarioTreeView(int id)
         {
-            List<DestinatarioInfo> listagemDestinatariol = new List<DestinatarioInfo>();
+            List<DestinatarioInfo> listagemDestinatario = new List<DestinatarioInfo>();
             DestinatarioInfo iObj = null;
             SQLiteParameter[] Parameters = {
 				new SQLiteParameter(PARM_ID, DbType.Int32),
@@ -363,12 +363,12 @@ namespace ComunicaCoreSQLite.DAO
                         iObj.IdExisteCfgControle = Converte.ConverterParaBoolean(dr["id_existe_cfg_controle"]);
                         iObj.IdMetodoAtivo = Converte.ConverterParaBoolean(dr["id_metodo_ativo"]);
                         iObj.IdEnviaArquivo = Converte.ConverterParaBoolean(dr["id_envia_arquivo"]);
-                        listagemDestinatariol.Add(iObj);
+                        listagemDestinatario.Add(iObj);
                     }
                     dr.Close();
                 }
 
-                return listagemDestinatariol;
+                return listagemDestinatario;
             }
             catch (Exception e)
             {

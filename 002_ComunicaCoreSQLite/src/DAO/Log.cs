@@ -29,7 +29,7 @@ namespace ComunicaCoreSQLite.DAO
             "SELECT sequencia, id, data, servico, chave, arquivo, tipo, erro " +
             "FROM log" ;
 
-        public const String SQL_SELECT_LOG_CDOPEDLAB =
+        public const String SQL_SELECT_LOG_CODPEDLAB =
             "SELECT sequencia, id, data, servico, chave, arquivo, tipo, erro, codpedlab " +
             "FROM log " +
             "WHERE codpedlab = @codpedlab";
@@ -206,7 +206,7 @@ namespace ComunicaCoreSQLite.DAO
 
             try
             {
-                using (SQLiteDataReader dr = SQLiteHelper.ExecuteReader(SQLiteHelper.CONN_STRING, CommandType.Text, SQL_SELECT_LOG_CDOPEDLAB, parms))
+                using (SQLiteDataReader dr = SQLiteHelper.ExecuteReader(SQLiteHelper.CONN_STRING, CommandType.Text, SQL_SELECT_LOG_CODPEDLAB, parms))
                 {
                     while (dr.Read())
                     {

@@ -155,26 +155,26 @@ namespace ComunicaCoreSQLite.Services
                                     settings.NewLineOnAttributes = true;
                                     settings.Encoding = System.Text.Encoding.GetEncoding("ISO-8859-1");
 
-                                    using (XmlWriter file1 = XmlWriter.Create(savePath, settings))
+                                    using (XmlWriter writer = XmlWriter.Create(savePath, settings))
                                     {
-                                        file1.WriteStartElement("inserera");
+                                        writer.WriteStartElement("inserera");
 
                                         foreach (XAttribute att in inserera.Attributes())
                                         {
-                                            file1.WriteAttributeString(att.Name.ToString(), att.Value);
+                                            writer.WriteAttributeString(att.Name.ToString(), att.Value);
 
                                         }
 
                                         foreach (XElement child in infosexpedidora)
                                         {
-                                            file1.WriteRaw(child.ToString());
+                                            writer.WriteRaw(child.ToString());
                                         }
 
-                                        file1.WriteRaw(element.ToString());
+                                        writer.WriteRaw(element.ToString());
 
-                                        file1.WriteEndElement();
+                                        writer.WriteEndElement();
 
-                                        file1.Flush();
+                                        writer.Flush();
                                     }
                                 }
 
@@ -199,15 +199,15 @@ namespace ComunicaCoreSQLite.Services
                 foreach (FileInfo file in diretorioarq.GetFiles("*.*"))
                 {
 
-                    ListViewItem i1 = new ListViewItem();
+                    ListViewItem item = new ListViewItem();
 
-                    i1.Tag = file.Name;
+                    item.Tag = file.Name;
 
-                    i1.SubItems.Add(_destinatario.ChaveDest);
-                    i1.SubItems.Add(file.LastWriteTime.ToString());
-                    i1.SubItems.Add(file.FullName);
+                    item.SubItems.Add(_destinatario.ChaveDest);
+                    item.SubItems.Add(file.LastWriteTime.ToString());
+                    item.SubItems.Add(file.FullName);
 
-                    _listview.Items.Add(i1);
+                    _listview.Items.Add(item);
                    
                    _contador++;
                 }
@@ -293,7 +293,7 @@ namespace ComunicaCoreSQLite.Services
                 // missing, the exception is wrapped and rethrown. An empty value leaves the file
                 // as it is.
                 XmlNode node = doc.SelectSingleNode("inserera");
-                string codigors = node.Attributes["codigors"].Value.ToString();
+                string codigors = node.Attributes["codigors"].Value;
 
                 if (string.IsNullOrEmpty(codigors))
                 {
@@ -306,11 +306,11 @@ namespace ComunicaCoreSQLite.Services
                 }
 
                 //take the root node in the XML and loop through its child nodes 
-                //controlers is just a counter we'll use to name the new XML files 
+                //contador numbers the new XML files
 
                 if (node.HasChildNodes)
                 {
-                    int controlers = 1;
+                    int contador = 1;
 
                     // This finds raexame at any depth. Each copy keeps every raexame whose
                     // codexame equals the current one, so exams sharing a code are kept together
@@ -328,7 +328,7 @@ namespace ComunicaCoreSQLite.Services
 
                         //keep only the current exam in the new XML document
 
-                        string codexame = childNode.Attributes["codexame"].Value.ToString();
+                        string codexame = childNode.Attributes["codexame"].Value;
 
                         foreach (XmlNode node1 in newXML.SelectNodes("//inserera//raexame").Cast<XmlNode>().ToList())
                         {
@@ -338,11 +338,11 @@ namespace ComunicaCoreSQLite.Services
                             }
                         }
                         //Save into a new XML file 
-                        string newPath = PathDestino + @"\" + Path.GetFileNameWithoutExtension(fi.Name) + "_" + controlers.ToString() + ".XML";
+                        string newPath = PathDestino + @"\" + Path.GetFileNameWithoutExtension(fi.Name) + "_" + contador.ToString() + ".XML";
                       
                         newXML.Save(newPath);
                         
-                        controlers++;
+                        contador++;
                     }
                 }
 

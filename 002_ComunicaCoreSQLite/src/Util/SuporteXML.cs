@@ -35,7 +35,7 @@ namespace ComunicaCoreSQLite.Util
                 // The namespace and the path come from nome_xsd. For "x" the namespace is
                 // "urn:x-comunica-schema" and the file is <app dir>\Schema\x-comunica.xsd. The
                 // document must use that namespace for the schema to apply.
-                sc.Add("urn:" + nome_xsd + "-comunica-schema",Configuracoes.PegaCaminhoApp().ToString() + "\\Schema\\" + nome_xsd + "-comunica.xsd");
+                sc.Add("urn:" + nome_xsd + "-comunica-schema",Configuracoes.PegaCaminhoApp() + "\\Schema\\" + nome_xsd + "-comunica.xsd");
                 XmlReaderSettings settings = new XmlReaderSettings();
                 settings.ValidationType = ValidationType.Schema;
                 settings.Schemas = sc;
@@ -103,7 +103,7 @@ namespace ComunicaCoreSQLite.Util
                 //crie o elemento raiz do documento e adicione os atribuitos de acordo com o método definido
             
                 string _xmlitemroot = "<" + noroot;
-                string _xmllogo = @"xmlns=""urn:"+noroot+@"-schema""";
+                string _xmlns = @"xmlns=""urn:"+noroot+@"-schema""";
                
                 XmlElement root = doc2.CreateElement(noroot);
 
@@ -146,7 +146,7 @@ namespace ComunicaCoreSQLite.Util
 
                 // The namespace is added to the serialized text afterwards. For noroot "inserers",
                 // "<inserers" becomes "<inserers xmlns="urn:inserers-schema"".
-                textxml = textxml.Replace(_xmlitemroot, _xmlitemroot + " " + _xmllogo);
+                textxml = textxml.Replace(_xmlitemroot, _xmlitemroot + " " + _xmlns);
 
             }
             catch (Exception ex)
@@ -236,10 +236,10 @@ namespace ComunicaCoreSQLite.Util
 
         }
 
-        internal static void MontaTXTEnvioSE(string XmlfileName, ref StringBuilder sb)
+        internal static void MontaTXTEnvioSE(string textoXml, ref StringBuilder sb)
         {
             XmlDocument docs = new XmlDocument();
-            docs.LoadXml(XmlfileName);
+            docs.LoadXml(textoXml);
             sb.Append(docs.InnerXml);
             
         }
@@ -268,7 +268,6 @@ namespace ComunicaCoreSQLite.Util
 
             IncluiNOrsexame(ref xmlDoc);
 
-            XmlElement rootNode = xmlDoc.DocumentElement;
            
             return xmlDoc;
 
