@@ -123,9 +123,7 @@ namespace ComunicaCoreSQLite
                 IniData data = parser.ReadFile(arquivoini);
 
                 // Returns null rather than throwing when the key is absent but the section exists.
-                string s_VersaoApp = data["Settings"]["Versao"];
-
-                return s_VersaoApp;
+                return data["Settings"]["Versao"];
             }
             catch (ConfigurationException)
             {
@@ -153,9 +151,7 @@ namespace ComunicaCoreSQLite
             var parser = new FileIniDataParser();
             IniData data = parser.ReadFile(arquivoini);
 
-            string s_VerificaBase = data["Settings"]["Verifica Base"];
-
-            return s_VerificaBase;
+            return data["Settings"]["Verifica Base"];
         }
 
         /// <summary>        
@@ -189,8 +185,7 @@ namespace ComunicaCoreSQLite
             var parser = new FileIniDataParser();
             IniData data = parser.ReadFile(arquivoini);
 
-            string s_ExibeMensagem = data["Settings"]["Exibe Mensagem"];
-            return s_ExibeMensagem;
+            return data["Settings"]["Exibe Mensagem"];
         }
 
         /// <summary>        
@@ -284,10 +279,9 @@ namespace ComunicaCoreSQLite
         {
             StringBuilder msg = new StringBuilder();
 
-            List<Dominio.DestinatarioInfo> destinatario = new List<Dominio.DestinatarioInfo>();
-            destinatario = DAO.Destinatario.ListaDestinatario(_login.Id, true);
+            List<Dominio.DestinatarioInfo> destinatarios = DAO.Destinatario.ListaDestinatario(_login.Id, true);
 
-            foreach (var dest in destinatario)
+            foreach (var dest in destinatarios)
             {
                 // Origin A checks both folders; the send folder is checked only when the recipient
                 // sends files.

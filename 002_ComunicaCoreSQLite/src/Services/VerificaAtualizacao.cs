@@ -27,10 +27,8 @@ namespace ComunicaCoreSQLite.Services
 
             try
             {
-                LoginInfo loginInfo = new LoginInfo();
-
                 // Recupera informações do usuário ativo
-                loginInfo = DAO.Login.GetLoginPeloChave(login);
+                LoginInfo loginInfo = DAO.Login.GetLoginPeloChave(login);
                 chave = loginInfo.Chave;
                 senha = loginInfo.Senha;
                 // TipoInstalacao must be exactly one character; an empty or longer value makes
