@@ -177,7 +177,7 @@ namespace Comunica
         public void FillTree(int SelecInd)
         {
             int loginId = GetInstance().LoginAtivo.Id;
-            var destinatarios = new List<DestinatarioInfo>();
+            List<DestinatarioInfo> destinatarios;
             try
             {
                 TVDestinatarios.BeginUpdate();
@@ -265,22 +265,22 @@ namespace Comunica
         /// empty path adds no child, so a partner ends with zero, one or two children. The Tags set
         /// here decide the count label in FillList.
         /// </summary>
-        private void AddNodes(ref TreeNode oParent, DestinatarioInfo context)
+        private void AddNodes(ref TreeNode oParent, DestinatarioInfo destinatario)
         {
             for (int n = 0; n < 2; n++)
             {
-                if (n == 0 && !String.IsNullOrEmpty(context.Direnvio))
+                if (n == 0 && !String.IsNullOrEmpty(destinatario.Direnvio))
                 {
-                    TreeNode oNode = new TreeNode(context.Direnvio);
+                    TreeNode oNode = new TreeNode(destinatario.Direnvio);
                     oNode.ImageIndex = 0;
                     oNode.SelectedImageIndex = 0;
                     oNode.Tag = "DIRENVIO";
                     oParent.Nodes.Add(oNode);
                 }
                 
-                if (n == 1 && !String.IsNullOrEmpty(context.Dirreceb))
+                if (n == 1 && !String.IsNullOrEmpty(destinatario.Dirreceb))
                 {
-                    TreeNode oNode = new TreeNode(context.Dirreceb);
+                    TreeNode oNode = new TreeNode(destinatario.Dirreceb);
                     oNode.ImageIndex = 0;
                     oNode.SelectedImageIndex = 0;
                     oNode.Tag = "DIRRECEB";
@@ -305,7 +305,7 @@ namespace Comunica
                 return;
             }
 
-            DirectoryInfo objDir = new DirectoryInfo(TVDestinatarios.SelectedNode.Text.ToString());
+            DirectoryInfo objDir = new DirectoryInfo(TVDestinatarios.SelectedNode.Text);
             try
             {
                 LVArquivos.BeginUpdate();
@@ -324,18 +324,15 @@ namespace Comunica
 
                 if ((objDir.GetFiles().Length) > 0)
                 {
-                    ListViewItem items = new ListViewItem();
-                    int totalarq = 0;
+                    ListViewItem item;
                     foreach (FileInfo FI in objDir.GetFiles())
                     {
-                        items = LVArquivos.Items.Add("");
-                        items.Tag = "ARQUIVOS";
+                        item = LVArquivos.Items.Add("");
+                        item.Tag = "ARQUIVOS";
                         // Column 0 stays blank. Column 2 holds the full path that
                         // AbreDocumentoLista reads as SubItems[2].
-                        items.SubItems.Add(FI.CreationTime.ToString("dd/MM/yyyy HH:mm"));
-                        items.SubItems.Add(FI.FullName);
-
-                        totalarq += 1;
+                        item.SubItems.Add(FI.CreationTime.ToString("dd/MM/yyyy HH:mm"));
+                        item.SubItems.Add(FI.FullName);
                     }
                 }
 
@@ -494,16 +491,16 @@ namespace Comunica
             numeral.Text = "";
             numeral.Width = 20;
  
-            ColumnHeader PacienteID = new ColumnHeader();
+            ColumnHeader Chave = new ColumnHeader();
             // The header names the other side: a "U" install shows "Cliente", any other shows
             // "Usuário".
-            PacienteID.Text = (GetInstance().LoginAtivo.TipoInstalacao == "U") ? "Cliente" : "Usuário";
-            PacienteID.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-            PacienteID.Width = 100;
+            Chave.Text = (GetInstance().LoginAtivo.TipoInstalacao == "U") ? "Cliente" : "Usuário";
+            Chave.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+            Chave.Width = 100;
 
-            ColumnHeader NomePaciente = new ColumnHeader();
-            NomePaciente.Text = "Data";
-            NomePaciente.Width = 100;
+            ColumnHeader Data = new ColumnHeader();
+            Data.Text = "Data";
+            Data.Width = 100;
 
             ColumnHeader NomeArquivo = new ColumnHeader();
             NomeArquivo.Text = "Arquivo";
@@ -524,8 +521,8 @@ namespace Comunica
                 this.LVArquivos.Columns.Clear();
                 this.LVArquivos.Columns.AddRange(new ColumnHeader[] { 
                 numeral,
-                PacienteID,
-                NomePaciente,
+                Chave,
+                Data,
                 NomeArquivo,
                 NomeServico,
                 MensagemErro
@@ -537,8 +534,8 @@ namespace Comunica
                 this.LVArquivos.Columns.Clear();
                 this.LVArquivos.Columns.AddRange(new ColumnHeader[] { 
                 numeral,
-                PacienteID,
-                NomePaciente,
+                Chave,
+                Data,
                 NomeArquivo,
                 NomeServico
                 });
@@ -547,7 +544,7 @@ namespace Comunica
 
         #region Métodos da ListView
 
-        private void listView1_ColumnClick(object sender, ColumnClickEventArgs e)
+        private void LVArquivos_ColumnClick(object sender, ColumnClickEventArgs e)
         {
             // Column 0 is the blank column and is never sorted.
             if (e.Column == 0)
@@ -790,10 +787,10 @@ namespace Comunica
             HabilitaOpcoes(true);
         }
 
-        private void HabilitaOpcoes(bool p)
+        private void HabilitaOpcoes(bool habilitar)
         {
-            menuSolicitante.Enabled = p;
-            toolBarButton8.Enabled = p;
+            menuSolicitante.Enabled = habilitar;
+            toolBarButton8.Enabled = habilitar;
         }
 
         private void menuConfiguraDiretorio_Click(object sender, EventArgs e)
@@ -858,7 +855,6 @@ namespace Comunica
                 string pathdir = listview.SelectedItems[0].SubItems[2].Text;
                 if (String.IsNullOrEmpty(listview.Tag.ToString()))
                 {
-                    pathdir = listview.SelectedItems[0].SubItems[2].Text;
                     frmHtmlViewer fhtml = new frmHtmlViewer();
                     fhtml.Htmlfile = pathdir;
                     fhtml.Titulo = System.IO.Path.GetFileName(pathdir);
@@ -932,8 +928,7 @@ namespace Comunica
             // ends here silently.
             if (frmfiltro.ShowDialog(this) == DialogResult.OK)
             {
-                var arquivos = new List<ArqcomDTO>();
-                arquivos = frmfiltro.ListaArqcom;
+                var arquivos = frmfiltro.ListaArqcom;
                 if (arquivos.Count > 0)
                 {
                     var receberarquivo = new frmReceberArquivos();
@@ -1397,7 +1392,7 @@ namespace Comunica
             this.LVArquivos.TabIndex = 4;
             this.LVArquivos.UseCompatibleStateImageBehavior = false;
             this.LVArquivos.View = System.Windows.Forms.View.Details;
-            this.LVArquivos.ColumnClick += new System.Windows.Forms.ColumnClickEventHandler(this.listView1_ColumnClick);
+            this.LVArquivos.ColumnClick += new System.Windows.Forms.ColumnClickEventHandler(this.LVArquivos_ColumnClick);
             this.LVArquivos.DoubleClick += new System.EventHandler(this.LVArquivos_DoubleClick);
             // 
             // columnHeader1
