@@ -34,14 +34,14 @@ namespace Comunica
         public int Compare(object x, object y)
         {
             int compareResult;
-            ListViewItem listviewX = (ListViewItem)x;
-            ListViewItem listviewY = (ListViewItem)y;
+            ListViewItem itemX = (ListViewItem)x;
+            ListViewItem itemY = (ListViewItem)y;
 
             if (OrderOfSort == SortOrder.None)
                 return 0;
 
-            string textoX = listviewX.SubItems[ColumnToSort].Text;
-            string textoY = listviewY.SubItems[ColumnToSort].Text;
+            string textoX = itemX.SubItems[ColumnToSort].Text;
+            string textoY = itemY.SubItems[ColumnToSort].Text;
 
             DateTime dataX, dataY;
             // A text that is not a date falls back to the text comparison.

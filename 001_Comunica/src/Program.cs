@@ -104,7 +104,7 @@ namespace Comunica
         public static void InicializaAplicacao()
         {
             new CommandHandler();
-            List<LoginInfo> lista = new List<LoginInfo>();
+            List<LoginInfo> lista;
             try
             {
                 Thread.Sleep(1000);
@@ -219,14 +219,14 @@ namespace Comunica
             if (osVersion.IndexOf("Microsoft Windows NT 4.0") > 0)
                 return;
             TaskScheduler.ScheduledTasks taskScheduler = new ScheduledTasks();
-            Task myOwnTask = taskScheduler.CreateTask("Auto Comunica");
+            Task tarefa = taskScheduler.CreateTask("Auto Comunica");
             // Adds a backslash after the application path, while other paths in this program
             // append names to it directly.
-            myOwnTask.ApplicationName = CaminhoApp + @"\CydaVio.exe";
-            myOwnTask.WorkingDirectory = CaminhoApp;
-            myOwnTask.Comment = "Envio e Recebimento automatico de Solicitação de Exames";
-            myOwnTask.Creator = Chave.ToUpper();
-            myOwnTask.Save();
+            tarefa.ApplicationName = CaminhoApp + @"\CydaVio.exe";
+            tarefa.WorkingDirectory = CaminhoApp;
+            tarefa.Comment = "Envio e Recebimento automatico de Solicitação de Exames";
+            tarefa.Creator = Chave.ToUpper();
+            tarefa.Save();
         }
     }
 
@@ -245,9 +245,9 @@ namespace Comunica
                 String strsql = "";
                 String sqlactual = "";
 
-                DataSet dset = new DataSet();
+                DataSet dset;
 
-                DataColumn coluna = new DataColumn();
+                DataColumn coluna;
 
                 strsql = "SELECT * FROM LOGIN";
 

@@ -68,12 +68,12 @@ namespace Comunica
 
                 // If the type is unknown, arqXSLT stays empty and the stylesheet load fails, which
                 // is then reported by the message box below.
-                XmlDocument our_xmldoc = new XmlDocument();
-                our_xmldoc.Load(arquivoXML);
+                XmlDocument xmlDoc = new XmlDocument();
+                xmlDoc.Load(arquivoXML);
 
                 // The document is reloaded from its InnerXml string, so the XPathDocument reads
                 // the parsed text and not the file on disk.
-                XmlReader xreader = XmlReader.Create(new StringReader(our_xmldoc.InnerXml), new XmlReaderSettings());
+                XmlReader xreader = XmlReader.Create(new StringReader(xmlDoc.InnerXml), new XmlReaderSettings());
                 System.Xml.XPath.XPathDocument doc = new System.Xml.XPath.XPathDocument(xreader);
 
 
@@ -99,7 +99,7 @@ namespace Comunica
 
                 // The browser is started by name, so Iexplore.exe must be reachable through the
                 // system's application path lookup.
-                Process po = Process.Start("Iexplore.exe", nomeArqHtml);
+                Process.Start("Iexplore.exe", nomeArqHtml);
             }
             catch (Exception e)
             {
@@ -189,7 +189,7 @@ namespace Comunica
             // The intermediate XML is deleted after the transform, but the HTML stays so the
             // browser can open it.
             File.Delete(nomeArqXML);
-            Process po = Process.Start("Iexplore.exe", nomeArqHtml);
+            Process.Start("Iexplore.exe", nomeArqHtml);
 
         }
 
