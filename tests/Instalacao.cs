@@ -22,7 +22,7 @@ namespace Comunica.Tests
             Directory.CreateDirectory(Pasta);
             string bin = Path.GetDirectoryName(new Uri(typeof(ComunicaCoreSQLite.Configuracoes).Assembly.CodeBase).LocalPath);
             File.WriteAllText(Path.Combine(bin, "Comunica.ini"), "[Settings]\nCaminho Inst=" + Pasta + "\nVersao=1.0.0\n");
-            CriaBanco(Path.Combine(Pasta, "LorvaRen.sqlite"), File.ReadAllText(Path.Combine(Raiz, "002_ComunicaCoreSQLite", "schema.sql")));
+            CriaBanco(Path.Combine(Pasta, "LorvaRen.sqlite"), File.ReadAllText(Path.Combine(Raiz, "ComunicaCoreSQLite", "schema.sql")));
         }
 
         public static string Raiz

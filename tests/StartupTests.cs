@@ -55,7 +55,7 @@ namespace Comunica.Tests
         [Fact]
         public void VerifcaBaseAcrescentaColunasUmaVez()
         {
-            string[] schema = File.ReadAllText(Path.Combine(Instalacao.Raiz, "002_ComunicaCoreSQLite", "schema.sql")).Split(';');
+            string[] schema = File.ReadAllText(Path.Combine(Instalacao.Raiz, "ComunicaCoreSQLite", "schema.sql")).Split(';');
             try
             {
                 Sql("DROP TABLE login; CREATE TABLE login (id INTEGER PRIMARY KEY AUTOINCREMENT, chave TEXT, senha TEXT, nome TEXT, tipo_instalacao TEXT);" +
