@@ -148,6 +148,12 @@ namespace Comunica.Tests
             Assert.Empty(Mensagens(() => fp.FillList()));
             Assert.Equal("2 - Arquivos à enviar", fp.lblNumDocs.Text);
             Assert.Equal(2, fp.LVArquivos.Items.Count);
+            fp.lvwColumnSorter.SortColumn = 2;  // after a header click the list sorts on every Add
+            fp.lvwColumnSorter.Order = SortOrder.Ascending;
+            Assert.NotEqual(IntPtr.Zero, fp.LVArquivos.Handle);
+            Assert.Empty(Mensagens(() => fp.FillList()));
+            Assert.Equal(2, fp.LVArquivos.Items.Count);
+            fp.lvwColumnSorter.Order = SortOrder.None;
             fp.TVDestinatarios.SelectedNode = fp.TVDestinatarios.Nodes[0].Nodes[1];
             Assert.Empty(Mensagens(() => fp.FillList()));
             Assert.Equal("Nenhum arquivo recebido", fp.lblNumDocs.Text);

@@ -40,8 +40,9 @@ namespace Comunica
             if (OrderOfSort == SortOrder.None)
                 return 0;
 
-            string textoX = itemX.SubItems[ColumnToSort].Text;
-            string textoY = itemY.SubItems[ColumnToSort].Text;
+            // An item is sorted on Add, before its subitems: a column it doesn't have yet is empty text.
+            string textoX = ColumnToSort < itemX.SubItems.Count ? itemX.SubItems[ColumnToSort].Text : "";
+            string textoY = ColumnToSort < itemY.SubItems.Count ? itemY.SubItems[ColumnToSort].Text : "";
 
             DateTime dataX, dataY;
             // A text that is not a date falls back to the text comparison.
